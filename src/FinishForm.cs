@@ -1,0 +1,44 @@
+using System.Windows.Forms;
+using Microsoft.WindowsCE.Forms;
+
+using System.Resources;
+
+namespace Sudoku
+{
+    public partial class FinishForm : Form
+    {
+        //this is the form for name input
+        private TextBox textBoxName;
+        private MainMenu mainMenu;
+        private MenuItem menuItemOk;
+        private Label label1;
+        private int _time;
+        private int _mode;
+        private string _name;
+        private InputPanel inputPanel;
+        private Label label2;
+
+        /// <summary>
+        /// time is in the units TimeFormatter.Format expects; mode is kept for storing the score.
+        /// </summary>
+        public FinishForm(int time, int mode)
+        {
+            this._time = time;
+            // Empty until the player enters a name.
+            this._name = string.Empty;
+            this._mode = mode;
+
+            InitializeComponent();
+
+            // Label is set after InitializeComponent because label2 does not exist before it.
+            this.label2.Text = "Your time: " + TimeFormatter.Format(this._time);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            //clean the stuff up
+            base.Dispose(disposing);
+        }
+
+    }
+}

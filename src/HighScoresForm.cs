@@ -1,0 +1,84 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.WindowsCE.Forms;
+
+using System.Resources;
+
+namespace Sudoku
+{
+    public partial class HighScoresForm : Form
+    {
+        //this is the form showing the scores
+        private MainMenu mainMenu;
+        private MenuItem menuItemExit;
+
+        private SolidBrush brush, blackbrush;
+        private int stype, sscore;
+
+        private Bitmap backgroundBmp, buttonBmp;
+        private Font font;
+        private string txtMiddle;
+        private string[] txtLeft;
+        private ScoreTable[] scores;
+        private Rectangle left, right;
+        private DialogResult rslt;
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Left empty to avoid flicker; OnPaint covers the whole form.
+        /// </summary>
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            //so it doesn't flicker
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            //add buffering to the drawing so no flicker
+            Bitmap bitmap = new Bitmap(this.Width, this.Height);
+
+            Graphics g = Graphics.FromImage(bitmap);
+
+            drawBackground(g);
+
+            using (Pen p = new Pen(Color.FromArgb(222, 195, 156)))
+            {
+                // sscore picks both the soft-key label and the score table, so it must be a valid
+                // index into txtLeft and scores.
+                SizeF sizeText1 = g.MeasureString(txtLeft[sscore], font);
+                SizeF sizeText2 = g.MeasureString(txtMiddle, font);
+                SizeF sizeText3 = g.MeasureString("00:00:00", font);
+
+                // Left text is tan only while stype is -1, otherwise black.
+                g.DrawString(txtLeft[this.sscore], font, (this.stype == -1 ? this.brush : blackbrush), 10 + (72 - sizeText1.Width) / 2, 247 + (20 - sizeText1.Height) / 2);
+                g.DrawString(txtMiddle, font, (this.stype == +1 ? this.brush : blackbrush), this.Width - 72 - 10 + (72 - sizeText2.Width) / 2, 247 + (20 - sizeText2.Height) / 2);
+
+                g.DrawString(AppResources.Text["name"], font, brush, 5, 5);
+                // Time column is right-aligned using the width of "00:00:00", 5 pixels from the
+                // edge.
+                g.DrawString(AppResources.Text["time"], font, brush, Width - sizeText3.Width - 5, 5);
+
+                // Rule under the header row at y 19.
+                g.DrawLine(p, 5, 19, this.Width - 5, 19);
+
+                // Draws all 18 slots, 12 pixels apart from y 20, so the last row starts at 20 + 17
+                // * 12 = 224, just above the status bar at 247.
+                for (int i = 0; i < 18; i++)
+                {
+                    g.DrawString(scores[sscore].getName(i), font, brush, 5, 20 + i * 12);
+                    g.DrawString(scores[sscore].getTime(i), font, brush, Width - sizeText3.Width - 5, 20 + i * 12);
+                }
+            }
+
+            e.Graphics.DrawImage(bitmap, 0, 0);
+
+            g.Dispose();
+            bitmap.Dispose();
+
+            base.OnPaint(e);
+        }
+    }
+}
