@@ -31,6 +31,11 @@ namespace Sudoku
             base.Dispose(disposing);
         }
 
+        private void menuItemExit_Click(object sender, System.EventArgs e)
+        {
+            this.Close();
+        }
+
         /// <summary>
         /// Left empty so the background is not erased before OnPaint, which covers the whole form
         /// itself.

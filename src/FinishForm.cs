@@ -40,5 +40,31 @@ namespace Sudoku
             base.Dispose(disposing);
         }
 
+        /// <summary>
+        /// The name entered; empty until OK is chosen with one.
+        /// </summary>
+        public string PlayerName
+        {
+            get { return this._name; }
+        }
+
+        private void menuItemOk_Click(object sender, System.EventArgs e)
+        {
+            // An empty name leaves the form open.
+            if (this.textBoxName.Text.Length > 0)
+            {
+                this._name = this.textBoxName.Text;
+                this.DialogResult = DialogResult.OK;
+            }
+        }
+
+        /// <summary>
+        /// The soft keyboard shows while the name box has the focus.
+        /// </summary>
+        private void textBoxName_FocusChanged(object sender, System.EventArgs e)
+        {
+            this.inputPanel.Enabled = this.textBoxName.Focused;
+        }
+
     }
 }

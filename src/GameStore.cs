@@ -19,7 +19,7 @@ namespace Sudoku
         int selectedRow, selectedColumn, selectedCell, savedTime;
         byte mistakes;
         int[][] savedGrid = null;
-        private static string AppDataFolderPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.Replace("file:///", String.Empty));
+        private static string AppDataFolderPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
         public GameStore()
         {
@@ -36,6 +36,74 @@ namespace Sudoku
             {
                 LoadSavedGame();
             }
+        }
+
+        private static string FilePath
+        {
+            get { return Path.Combine(Path.Combine(AppDataFolderPath, AppDataFolderName), FileName); }
+        }
+
+        public bool SavedGameExists()
+        {
+            return File.Exists(FilePath);
+        }
+
+        public void LoadSavedGame()
+        {
+            using (BinaryReader reader = new BinaryReader(File.OpenRead(FilePath)))
+            {
+                savedTime = reader.ReadInt32();
+                selectedRow = reader.ReadInt32();
+                selectedColumn = reader.ReadInt32();
+                savedBoard = new Board();
+                savedSolution = new Board();
+                savedGrid = new int[9][];
+                for (int row = 0; row < 9; row++)
+                {
+                    savedGrid[row] = new int[9];
+                    for (int column = 0; column < 9; column++)
+                    {
+                        savedGrid[row][column] = reader.ReadInt32();
+                        savedBoard.SetValue(row * 9 + column, reader.ReadInt32());
+                        savedSolution.Cells[row * 9 + column].Value = reader.ReadInt32();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes a game: grid holds its givens (0 where the player writes), board its values, and
+        /// time the seconds played.
+        /// </summary>
+        public void SaveGame(Board board, Board solution, int[][] grid, int time, int row, int column)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+            using (BinaryWriter writer = new BinaryWriter(File.Create(FilePath)))
+            {
+                writer.Write(time);
+                writer.Write(row);
+                writer.Write(column);
+                for (int i = 0; i < 81; i++)
+                {
+                    writer.Write(grid[i / 9][i % 9]);
+                    writer.Write(board.Cells[i].Value);
+                    writer.Write(solution.Cells[i].Value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hands the saved game to the game screen once; false when there is none to resume.
+        /// </summary>
+        public bool Resume(GameForm gameForm)
+        {
+            if (savedBoard == null)
+            {
+                return false;
+            }
+            gameForm.Play(savedBoard, savedSolution, savedGrid, savedTime, selectedRow, selectedColumn);
+            savedBoard = null;
+            return true;
         }
     }
 }

@@ -22,9 +22,70 @@ namespace Sudoku
         private ScoreTable[] scores;
         private Rectangle left, right;
         private DialogResult rslt;
+        private ScoreStore scoreStore;
+
+        /// <summary>
+        /// Shows the store's tables; clearing one saves the store.
+        /// </summary>
+        public HighScoresForm(ScoreStore scoreStore)
+        {
+            InitializeComponent();
+
+            this.scoreStore = scoreStore;
+            this.scores = scoreStore.Scores;
+            this.brush = new SolidBrush(Color.FromArgb(222, 195, 156));
+            this.blackbrush = new SolidBrush(Color.Black);
+            this.font = new Font(FontFamily.GenericSerif, 9.0f, FontStyle.Bold);
+            this.backgroundBmp = AppResources.Image.ReadBmpFromResources("menu_background.png");
+            this.txtLeft = new string[] { "Clear" };
+            this.txtMiddle = "Close";
+            this.left = new Rectangle(10, 247, 72, 20);
+            this.right = new Rectangle(240 - 72 - 10, 247, 72, 20);
+        }
+
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
+        }
+
+        private void menuItemExit_Click(object sender, System.EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void drawBackground(Graphics g)
+        {
+            g.DrawImage(this.backgroundBmp, 0, 0);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            this.stype = this.left.Contains(e.X, e.Y) ? -1 : (this.right.Contains(e.X, e.Y) ? +1 : 0);
+            this.Invalidate();
+            base.OnMouseDown(e);
+        }
+
+        /// <summary>
+        /// The left soft key clears the table after a Yes; the right one closes the screen.
+        /// </summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            if (this.stype == -1 && this.left.Contains(e.X, e.Y))
+            {
+                this.rslt = MessageBox.Show("Clear the high scores?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                if (this.rslt == DialogResult.Yes)
+                {
+                    this.scores[this.sscore] = new ScoreTable();
+                    this.scoreStore.Save();
+                }
+            }
+            else if (this.stype == +1 && this.right.Contains(e.X, e.Y))
+            {
+                this.Close();
+            }
+            this.stype = 0;
+            this.Invalidate();
+            base.OnMouseUp(e);
         }
 
         /// <summary>

@@ -37,6 +37,15 @@ namespace Sudoku
             state = 0;
         }
 
+        /// <summary>
+        /// The released and pressed images.
+        /// </summary>
+        public Image[] Images
+        {
+            get { return images; }
+            set { images = value; }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;

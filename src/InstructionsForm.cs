@@ -36,6 +36,16 @@ namespace Sudoku
             base.Dispose(disposing);
         }
 
+        private void menuItemExit_Click(object sender, System.EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void drawBackground(Graphics g)
+        {
+            g.DrawImage(this.backgroundBmp, 0, 0);
+        }
+
         /// <summary>
         /// Left empty to avoid flicker; OnPaint covers the whole form.
         /// </summary>

@@ -34,6 +34,35 @@ namespace Sudoku
 
             links = new ArrayList();
         }
+
+        public int Value
+        {
+            get { return this.value; }
+            set
+            {
+                int old = this.value;
+                this.value = value;
+                row.Change(old, value);
+                column.Change(old, value);
+                box.Change(old, value);
+            }
+        }
+
+        /// <summary>
+        /// True when digit is in none of the cell's row, column and box.
+        /// </summary>
+        public bool CanTake(int digit)
+        {
+            return !row.Uses(digit) && !column.Uses(digit) && !box.Uses(digit);
+        }
+
+        /// <summary>
+        /// True when the cell's digit stands again in its row, column or box.
+        /// </summary>
+        public bool Clashes()
+        {
+            return value != -1 && (row.Count(value) > 1 || column.Count(value) > 1 || box.Count(value) > 1);
+        }
     }
 
     public partial class PuzzleGenerator
@@ -64,6 +93,189 @@ namespace Sudoku
 
             random = new Random();
             Generate();
+        }
+
+        /// <summary>
+        /// The puzzle made; answerArray is its solution.
+        /// </summary>
+        public Board Puzzle;
+
+        public Board Answer
+        {
+            get { return answerArray; }
+        }
+
+        /// <summary>
+        /// Fills answerArray with a random complete grid, then empties its cells in random order
+        /// while the puzzle keeps one solution and stays within the level's limits; the pass ends
+        /// once maxTries cells in a row could not be emptied.
+        /// </summary>
+        private void Generate()
+        {
+            answerArray = new Board();
+            Search(answerArray, 1);
+            Puzzle = Copy(answerArray);
+
+            candidates = new ArrayList();
+            for (int i = 0; i < 81; i++)
+            {
+                candidates.Insert(random.Next(candidates.Count + 1), i);
+            }
+
+            int failures = 0;
+            for (int i = 0; i < candidates.Count && failures < maxTries; i++)
+            {
+                Cell cell = Puzzle.Cells[(int)candidates[i]];
+                int digit = cell.Value;
+                cell.Value = -1;
+
+                int hidden, guesses;
+                Measure(Puzzle, answerArray, out hidden, out guesses);
+                if (hidden <= freeThreshold[level] && guesses <= guessMaxArray[level] && Search(Copy(Puzzle), 2) == 1)
+                {
+                    failures = 0;
+                }
+                else
+                {
+                    cell.Value = digit;
+                    failures++;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Counts the board's solutions up to limit, trying the cell with the fewest candidates
+        /// first; the board is left holding the last solution found.
+        /// </summary>
+        private int Search(Board board, int limit)
+        {
+            Cell best = null;
+            int bestCount = 10;
+            foreach (Cell cell in board.Cells)
+            {
+                if (cell.Value == -1 && CandidateCount(cell) < bestCount)
+                {
+                    best = cell;
+                    bestCount = CandidateCount(cell);
+                }
+            }
+            if (best == null)
+            {
+                return 1;
+            }
+
+            int found = 0;
+            int start = random.Next(9);
+            for (int k = 0; k < 9 && found < limit; k++)
+            {
+                int digit = 1 + (start + k) % 9;
+                if (best.CanTake(digit))
+                {
+                    best.Value = digit;
+                    found += Search(board, limit - found);
+                    if (found < limit)
+                    {
+                        best.Value = -1;
+                    }
+                }
+            }
+            return found;
+        }
+
+        /// <summary>
+        /// Solves a copy of puzzle as a player would: naked singles are free, while hidden singles
+        /// and guesses (the answer's digit in the cell with the fewest candidates) are counted.
+        /// </summary>
+        public static void Measure(Board puzzle, Board answer, out int hidden, out int guesses)
+        {
+            Board board = Copy(puzzle);
+            hidden = 0;
+            guesses = 0;
+            while (true)
+            {
+                bool placed = false;
+                int best = -1, bestCount = 10;
+                for (int i = 0; i < 81; i++)
+                {
+                    Cell cell = board.Cells[i];
+                    if (cell.Value != -1)
+                    {
+                        continue;
+                    }
+                    int count = CandidateCount(cell);
+                    if (count == 1)
+                    {
+                        cell.Value = answer.Cells[i].Value;
+                        placed = true;
+                    }
+                    else if (count < bestCount)
+                    {
+                        best = i;
+                        bestCount = count;
+                    }
+                }
+
+                if (placed)
+                {
+                    continue;
+                }
+                if (best == -1)
+                {
+                    return;
+                }
+                if (PlaceHiddenSingle(board))
+                {
+                    hidden++;
+                }
+                else
+                {
+                    guesses++;
+                    board.Cells[best].Value = answer.Cells[best].Value;
+                }
+            }
+        }
+
+        private static bool PlaceHiddenSingle(Board board)
+        {
+            foreach (Unit[] units in new Unit[][] { board.RowUnits, board.ColumnUnits, board.BoxUnits })
+            {
+                foreach (Unit unit in units)
+                {
+                    for (int digit = 1; digit <= 9; digit++)
+                    {
+                        Cell cell = unit.OnlyPlaceFor(digit);
+                        if (cell != null)
+                        {
+                            cell.Value = digit;
+                            return true;
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+
+        private static int CandidateCount(Cell cell)
+        {
+            int count = 0;
+            for (int digit = 1; digit <= 9; digit++)
+            {
+                if (cell.CanTake(digit))
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        private static Board Copy(Board source)
+        {
+            Board board = new Board();
+            for (int i = 0; i < 81; i++)
+            {
+                board.Cells[i].Value = source.Cells[i].Value;
+            }
+            return board;
         }
     }
 }

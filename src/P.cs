@@ -31,6 +31,11 @@ namespace Sudoku
         /// </summary>
         private const string BaseName = "IxlaNor.VelviLin.Resources.texts";
         private System.Resources.ResourceManager resourceManager;
+
+        public string this[string key]
+        {
+            get { return resourceManager.GetString(key); }
+        }
     }
 
     public class ImageResources
@@ -43,6 +48,14 @@ namespace Sudoku
 
         private const string BaseName = "IxlaNor.VelviLin.Resources.images";
         private System.Resources.ResourceManager resourceManager;
+
+        /// <summary>
+        /// The named image, kept as PNG bytes in the images resources.
+        /// </summary>
+        public System.Drawing.Bitmap ReadBmpFromResources(string name)
+        {
+            return new System.Drawing.Bitmap(new MemoryStream((byte[])resourceManager.GetObject(name)));
+        }
     }
 
     public class PathHelper

@@ -15,7 +15,7 @@ namespace Sudoku
             /// <summary>
             /// Same data folder rule as the saved game: the directory of the executable.
             /// </summary>
-            private static string AppDataFolderPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase.Replace("file:///", String.Empty));
+            private static string AppDataFolderPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
             public ScoreStore()
             {
@@ -32,6 +32,65 @@ namespace Sudoku
                 {
                     this.CreateDefault();
                 }
+            }
+
+            private static string FilePath
+            {
+                get { return Path.Combine(Path.Combine(AppDataFolderPath, AppDataFolderName), FileName); }
+            }
+
+            public ScoreTable[] Scores
+            {
+                get { return this.sudokuScores; }
+            }
+
+            public bool FileExists()
+            {
+                return File.Exists(FilePath);
+            }
+
+            public void Load()
+            {
+                using (BinaryReader reader = new BinaryReader(File.OpenRead(FilePath)))
+                {
+                    this.scoreType = reader.ReadByte();
+                    this.sudokuScores[(int)ScoreKind.ByTime].Read(reader);
+                }
+            }
+
+            /// <summary>
+            /// No scores yet, and the Easy type.
+            /// </summary>
+            public void CreateDefault()
+            {
+                this.scoreType = (byte)PuzzleGenerator.Difficulty.Easy;
+            }
+
+            public void Save()
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+                using (BinaryWriter writer = new BinaryWriter(File.Create(FilePath)))
+                {
+                    writer.Write(this.scoreType);
+                    this.sudokuScores[(int)ScoreKind.ByTime].Write(writer);
+                }
+            }
+
+            public byte GetPuzzleType()
+            {
+                return this.scoreType;
+            }
+
+            public void SetPuzzleType(byte type)
+            {
+                this.scoreType = type;
+                this.Save();
+            }
+
+            public void AddScore(string name, int time)
+            {
+                this.sudokuScores[(int)ScoreKind.ByTime].Add(name, time);
+                this.Save();
             }
     }
 }

@@ -30,6 +30,12 @@ namespace Sudoku
             base.Dispose(disposing);
         }
 
+        private void timer1_Tick(object sender, System.EventArgs e)
+        {
+            timer1.Enabled = false;
+            this.Close();
+        }
+
         /// <summary>
         /// Left empty to avoid flicker; OnPaint draws the full splash image.
         /// </summary>
