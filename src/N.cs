@@ -153,10 +153,11 @@ namespace Sudoku
             int bestCount = 10;
             foreach (Cell cell in board.Cells)
             {
-                if (cell.Value == -1 && CandidateCount(cell) < bestCount)
+                int count = cell.Value == -1 ? CandidateCount(cell) : 10;
+                if (count < bestCount)
                 {
                     best = cell;
-                    bestCount = CandidateCount(cell);
+                    bestCount = count;
                 }
             }
             if (best == null)
