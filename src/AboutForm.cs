@@ -28,6 +28,12 @@ namespace Sudoku
         protected override void Dispose(bool disposing)
         {
             //clean the stuff up
+            if (disposing)
+            {
+                this.backgroundBmp.Dispose();
+                this.brush.Dispose();
+                this.titleFont.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -59,6 +59,13 @@ namespace Sudoku
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                this.font.Dispose();
+                this.backgroundBmp.Dispose();
+                this.bottomButtonBmps[0].Dispose();
+                this.bottomButtonBmps[1].Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -148,7 +155,10 @@ namespace Sudoku
 
         private void menuItemInstructions_Click(object sender, EventArgs e)
         {
-            new InstructionsForm().ShowDialog();
+            using (InstructionsForm instructionsForm = new InstructionsForm())
+            {
+                instructionsForm.ShowDialog();
+            }
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -305,6 +315,9 @@ namespace Sudoku
                 // Right slot mirrors the left: Width - 72 - 10, tan only while buttonPress is +1.
                 g.DrawString(txtRight, font, (this.buttonPress == +1 ? brush : blackbrush), this.Width - 72 - 10 + (72 - sizeText2.Width) / 2, 247 + (20 - sizeText2.Height) / 2);
                 g.DrawString(timerString, font, brush, this.Width / 2 - sizeText3.Width / 2, 247 + (20 - sizeText3.Height) / 2);
+
+                brush.Dispose();
+                blackbrush.Dispose();
             }
 
             e.Graphics.DrawImage(bitmap, 0, 0);

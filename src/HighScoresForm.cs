@@ -45,6 +45,13 @@ namespace Sudoku
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                this.brush.Dispose();
+                this.blackbrush.Dispose();
+                this.font.Dispose();
+                this.backgroundBmp.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -33,6 +33,13 @@ namespace Sudoku
         protected override void Dispose(bool disposing)
         {
             //clean the stuff up
+            if (disposing)
+            {
+                this.headerBrush.Dispose();
+                this.contentBrush.Dispose();
+                this.headerFont.Dispose();
+                this.backgroundBmp.Dispose();
+            }
             base.Dispose(disposing);
         }
 

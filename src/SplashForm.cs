@@ -27,6 +27,10 @@ namespace Sudoku
         protected override void Dispose(bool disposing)
         {
             //clean the stuff up
+            if (disposing)
+            {
+                this.ImageSplash.Dispose();
+            }
             base.Dispose(disposing);
         }
 
