@@ -83,9 +83,9 @@ namespace Sudoku
         private bool[] used;
         private ArrayList cells;
 
-        public Unit(Board dataStructure)
+        public Unit(Board board)
         {
-            this.board = dataStructure;
+            this.board = board;
             // One flag per digit 1 to 9, stored at indices 0 to 8.
             this.used = new bool[9];
             this.cells = new ArrayList();

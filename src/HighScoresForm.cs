@@ -13,11 +13,11 @@ namespace Sudoku
         private MenuItem menuItemExit;
 
         private SolidBrush brush, blackbrush;
-        private int stype, sscore;
+        private int buttonPress, sscore;
 
         private Bitmap backgroundBmp, buttonBmp;
         private Font font;
-        private string txtMiddle;
+        private string txtRight;
         private string[] txtLeft;
         private ScoreTable[] scores;
         private Rectangle left, right;
@@ -38,7 +38,7 @@ namespace Sudoku
             this.font = new Font(FontFamily.GenericSerif, 9.0f, FontStyle.Bold);
             this.backgroundBmp = AppResources.Image.ReadBmpFromResources("menu_background.png");
             this.txtLeft = new string[] { "Clear" };
-            this.txtMiddle = "Close";
+            this.txtRight = "Close";
             this.left = new Rectangle(10, 247, 72, 20);
             this.right = new Rectangle(240 - 72 - 10, 247, 72, 20);
         }
@@ -67,7 +67,7 @@ namespace Sudoku
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            this.stype = this.left.Contains(e.X, e.Y) ? -1 : (this.right.Contains(e.X, e.Y) ? +1 : 0);
+            this.buttonPress = this.left.Contains(e.X, e.Y) ? -1 : (this.right.Contains(e.X, e.Y) ? +1 : 0);
             this.Invalidate();
             base.OnMouseDown(e);
         }
@@ -77,7 +77,7 @@ namespace Sudoku
         /// </summary>
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            if (this.stype == -1 && this.left.Contains(e.X, e.Y))
+            if (this.buttonPress == -1 && this.left.Contains(e.X, e.Y))
             {
                 this.rslt = MessageBox.Show("Clear the high scores?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (this.rslt == DialogResult.Yes)
@@ -86,11 +86,11 @@ namespace Sudoku
                     this.scoreStore.Save();
                 }
             }
-            else if (this.stype == +1 && this.right.Contains(e.X, e.Y))
+            else if (this.buttonPress == +1 && this.right.Contains(e.X, e.Y))
             {
                 this.Close();
             }
-            this.stype = 0;
+            this.buttonPress = 0;
             this.Invalidate();
             base.OnMouseUp(e);
         }
@@ -117,12 +117,12 @@ namespace Sudoku
                 // sscore picks both the soft-key label and the score table, so it must be a valid
                 // index into txtLeft and scores.
                 SizeF sizeText1 = g.MeasureString(txtLeft[sscore], font);
-                SizeF sizeText2 = g.MeasureString(txtMiddle, font);
+                SizeF sizeText2 = g.MeasureString(txtRight, font);
                 SizeF sizeText3 = g.MeasureString("00:00:00", font);
 
-                // Left text is tan only while stype is -1, otherwise black.
-                g.DrawString(txtLeft[this.sscore], font, (this.stype == -1 ? this.brush : blackbrush), 10 + (72 - sizeText1.Width) / 2, 247 + (20 - sizeText1.Height) / 2);
-                g.DrawString(txtMiddle, font, (this.stype == +1 ? this.brush : blackbrush), this.Width - 72 - 10 + (72 - sizeText2.Width) / 2, 247 + (20 - sizeText2.Height) / 2);
+                // Left text is tan only while buttonPress is -1, otherwise black.
+                g.DrawString(txtLeft[this.sscore], font, (this.buttonPress == -1 ? this.brush : blackbrush), 10 + (72 - sizeText1.Width) / 2, 247 + (20 - sizeText1.Height) / 2);
+                g.DrawString(txtRight, font, (this.buttonPress == +1 ? this.brush : blackbrush), this.Width - 72 - 10 + (72 - sizeText2.Width) / 2, 247 + (20 - sizeText2.Height) / 2);
 
                 g.DrawString(AppResources.Text["name"], font, brush, 5, 5);
                 // Time column is right-aligned using the width of "00:00:00", 5 pixels from the

@@ -14,22 +14,22 @@ namespace Sudoku
         private Unit box, column, row;
         private ArrayList links;
 
-        public Cell(Board dataStructure, int cell)
+        public Cell(Board board, int cell)
         {
             // -1 marks an empty cell.
             this.value = -1;
 
             int col = cell % 9;
-            column = dataStructure.ColumnUnits[col];
+            column = board.ColumnUnits[col];
             column.AddCell(this);
 
             int rowIndex = cell / 9;
-            row = dataStructure.RowUnits[rowIndex];
+            row = board.RowUnits[rowIndex];
             row.AddCell(this);
 
             // Box index runs across then down; e.g. cell 40 is column 4, row 4, box 1 + 1 * 3 = 4.
             int square = (col / 3) + (rowIndex / 3) * 3;
-            box = dataStructure.BoxUnits[square];
+            box = board.BoxUnits[square];
             box.AddCell(this);
 
             links = new ArrayList();
@@ -79,7 +79,7 @@ namespace Sudoku
         private const int maxTries = 15;
 
         private int level;
-        private Board answerArray;
+        private Board answer;
         private ArrayList candidates;
         
         private Random random;
@@ -96,25 +96,25 @@ namespace Sudoku
         }
 
         /// <summary>
-        /// The puzzle made; answerArray is its solution.
+        /// The puzzle made; answer is its solution.
         /// </summary>
         public Board Puzzle;
 
         public Board Answer
         {
-            get { return answerArray; }
+            get { return answer; }
         }
 
         /// <summary>
-        /// Fills answerArray with a random complete grid, then empties its cells in random order
+        /// Fills answer with a random complete grid, then empties its cells in random order
         /// while the puzzle keeps one solution and stays within the level's limits; the pass ends
         /// once maxTries cells in a row could not be emptied.
         /// </summary>
         private void Generate()
         {
-            answerArray = new Board();
-            Search(answerArray, 1);
-            Puzzle = Copy(answerArray);
+            answer = new Board();
+            Search(answer, 1);
+            Puzzle = Copy(answer);
 
             candidates = new ArrayList();
             for (int i = 0; i < 81; i++)
@@ -130,7 +130,7 @@ namespace Sudoku
                 cell.Value = -1;
 
                 int hidden, guesses;
-                Measure(Puzzle, answerArray, out hidden, out guesses);
+                Measure(Puzzle, answer, out hidden, out guesses);
                 if (hidden <= freeThreshold[level] && guesses <= guessMaxArray[level] && Search(Copy(Puzzle), 2) == 1)
                 {
                     failures = 0;

@@ -11,7 +11,7 @@ namespace Sudoku
             private const string FileName = "scores.dat";
             private enum ScoreKind : int { ByTime }
             private ScoreTable[] sudokuScores = null; //this contains all the scores
-            private byte scoreType;
+            private byte puzzleType;
             /// <summary>
             /// Same data folder rule as the saved game: the directory of the executable.
             /// </summary>
@@ -53,7 +53,7 @@ namespace Sudoku
             {
                 using (BinaryReader reader = new BinaryReader(File.OpenRead(FilePath)))
                 {
-                    this.scoreType = reader.ReadByte();
+                    this.puzzleType = reader.ReadByte();
                     this.sudokuScores[(int)ScoreKind.ByTime].Read(reader);
                 }
             }
@@ -63,7 +63,7 @@ namespace Sudoku
             /// </summary>
             public void CreateDefault()
             {
-                this.scoreType = (byte)PuzzleGenerator.Difficulty.Easy;
+                this.puzzleType = (byte)PuzzleGenerator.Difficulty.Easy;
             }
 
             public void Save()
@@ -71,19 +71,19 @@ namespace Sudoku
                 Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
                 using (BinaryWriter writer = new BinaryWriter(File.Create(FilePath)))
                 {
-                    writer.Write(this.scoreType);
+                    writer.Write(this.puzzleType);
                     this.sudokuScores[(int)ScoreKind.ByTime].Write(writer);
                 }
             }
 
             public byte GetPuzzleType()
             {
-                return this.scoreType;
+                return this.puzzleType;
             }
 
             public void SetPuzzleType(byte type)
             {
-                this.scoreType = type;
+                this.puzzleType = type;
                 this.Save();
             }
 
