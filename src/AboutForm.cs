@@ -63,13 +63,9 @@ namespace Sudoku
             Graphics g = Graphics.FromImage(bitmap);
             g.DrawImage(backgroundBmp, 0, 0);
 
-            using (Pen p = new Pen(Color.FromArgb(222, 195, 156)))
-            {
-                SizeF sizef;
-                sizef = g.MeasureString(AppResources.Text["aboutText"], this.titleFont);
-                // Centres the text, e.g. 240 wide with 100 wide text starts at 70.
-                g.DrawString(AppResources.Text["aboutText"], titleFont, brush, this.Width / 2 - sizef.Width / 2, this.Height / 2 - sizef.Height / 2);
-            }
+            SizeF sizef = g.MeasureString(AppResources.Text["aboutText"], this.titleFont);
+            // Centres the text, e.g. 240 wide with 100 wide text starts at 70.
+            g.DrawString(AppResources.Text["aboutText"], titleFont, brush, this.Width / 2 - sizef.Width / 2, this.Height / 2 - sizef.Height / 2);
 
             e.Graphics.DrawImage(bitmap, 0, 0);
 

@@ -299,26 +299,23 @@ namespace Sudoku
             drawButtons(g);
             drawSheet(g);
 
-            using (Pen p = new Pen(Color.Black))
-            {
-                SizeF sizeText1 = g.MeasureString(txtLeft, font);
-                SizeF sizeText2 = g.MeasureString(txtRight, font);
-                // Clock width is measured from a fixed "00:00:00" so the clock stays put as the
-                // digits change.
-                SizeF sizeText3 = g.MeasureString("00:00:00", font);
-                SolidBrush brush = new SolidBrush(Color.FromArgb(222, 195, 156));
-                SolidBrush blackbrush = new SolidBrush(Color.Black);
+            SizeF sizeText1 = g.MeasureString(txtLeft, font);
+            SizeF sizeText2 = g.MeasureString(txtRight, font);
+            // Clock width is measured from a fixed "00:00:00" so the clock stays put as the
+            // digits change.
+            SizeF sizeText3 = g.MeasureString("00:00:00", font);
+            SolidBrush brush = new SolidBrush(Color.FromArgb(222, 195, 156));
+            SolidBrush blackbrush = new SolidBrush(Color.Black);
 
-                // Status bar sits at y 247, 20 high; the left soft-key text is centred in a
-                // 72-wide slot 10 from the edge, and shows in tan only while buttonPress is -1.
-                g.DrawString(txtLeft, font, (this.buttonPress == -1 ? brush : blackbrush), 10 + (72 - sizeText1.Width) / 2, 247 + (20 - sizeText1.Height) / 2);
-                // Right slot mirrors the left: Width - 72 - 10, tan only while buttonPress is +1.
-                g.DrawString(txtRight, font, (this.buttonPress == +1 ? brush : blackbrush), this.Width - 72 - 10 + (72 - sizeText2.Width) / 2, 247 + (20 - sizeText2.Height) / 2);
-                g.DrawString(timerString, font, brush, this.Width / 2 - sizeText3.Width / 2, 247 + (20 - sizeText3.Height) / 2);
+            // Status bar sits at y 247, 20 high; the left soft-key text is centred in a
+            // 72-wide slot 10 from the edge, and shows in tan only while buttonPress is -1.
+            g.DrawString(txtLeft, font, (this.buttonPress == -1 ? brush : blackbrush), 10 + (72 - sizeText1.Width) / 2, 247 + (20 - sizeText1.Height) / 2);
+            // Right slot mirrors the left: Width - 72 - 10, tan only while buttonPress is +1.
+            g.DrawString(txtRight, font, (this.buttonPress == +1 ? brush : blackbrush), this.Width - 72 - 10 + (72 - sizeText2.Width) / 2, 247 + (20 - sizeText2.Height) / 2);
+            g.DrawString(timerString, font, brush, this.Width / 2 - sizeText3.Width / 2, 247 + (20 - sizeText3.Height) / 2);
 
-                brush.Dispose();
-                blackbrush.Dispose();
-            }
+            brush.Dispose();
+            blackbrush.Dispose();
 
             e.Graphics.DrawImage(bitmap, 0, 0);
 

@@ -52,41 +52,38 @@ namespace Sudoku
 
             g.DrawImage(images[state], 0, 0);
 
-            using (Pen p = new Pen(Color.Black))
+            SizeF sizef = g.MeasureString(Text, ImageLabel.LabelFont);
+
+            switch (verticalAlignment)
             {
-                SizeF sizef = g.MeasureString(Text, ImageLabel.LabelFont);
-
-                switch (verticalAlignment)
-                {
-                    case VerticalAlignment.Middle:
-                        // Sizes come from images[0], so every state image is expected to share the
-                        // first one's size; e.g. 40 high with 12 high text gives 14.
-                        textY = (images[0].Height - sizef.Height) / 2;
-                        break;
-                    case VerticalAlignment.Bottom:
-                        textY = (images[0].Height) - sizef.Height;
-                        break;
-                    case VerticalAlignment.Top:
-                        break;
-                }
-                switch (horizontalAlignment)
-                {
-                    case HorizontalAlignment.Center:
-                        textX = (images[0].Width - sizef.Width) / 2;
-                        break;
-                    case HorizontalAlignment.Right:
-                        textX = (images[0].Width) - sizef.Width;
-                        break;
-                    case HorizontalAlignment.Left:
-                        break;
-                }
-
-                // Same tan colour the other screens use for highlighted text.
-                SolidBrush solidBrush = new SolidBrush(Color.FromArgb(222, 195, 156));
-                
-                g.DrawString(Text, ImageLabel.LabelFont, solidBrush, textX, textY);
-                solidBrush.Dispose();
+                case VerticalAlignment.Middle:
+                    // Sizes come from images[0], so every state image is expected to share the
+                    // first one's size; e.g. 40 high with 12 high text gives 14.
+                    textY = (images[0].Height - sizef.Height) / 2;
+                    break;
+                case VerticalAlignment.Bottom:
+                    textY = images[0].Height - sizef.Height;
+                    break;
+                case VerticalAlignment.Top:
+                    break;
             }
+            switch (horizontalAlignment)
+            {
+                case HorizontalAlignment.Center:
+                    textX = (images[0].Width - sizef.Width) / 2;
+                    break;
+                case HorizontalAlignment.Right:
+                    textX = images[0].Width - sizef.Width;
+                    break;
+                case HorizontalAlignment.Left:
+                    break;
+            }
+
+            // Same tan colour the other screens use for highlighted text.
+            SolidBrush solidBrush = new SolidBrush(Color.FromArgb(222, 195, 156));
+            
+            g.DrawString(Text, ImageLabel.LabelFont, solidBrush, textX, textY);
+            solidBrush.Dispose();
 
             base.OnPaint(e);
         }
