@@ -50,8 +50,8 @@ namespace Sudoku
             this.bottomButtonBmps = new Bitmap[] { AppResources.Image.ReadBmpFromResources("button.png"), AppResources.Image.ReadBmpFromResources("button_pressed.png") };
             this.txtLeft = "Back";
             this.txtRight = "Clear";
-            this.left = new Rectangle(10, 247, 72, 20);
-            this.right = new Rectangle(240 - 72 - 10, 247, 72, 20);
+            this.left = new Rectangle(LayoutConstants.Margin, LayoutConstants.StatusTop, LayoutConstants.SoftKeyWidth, LayoutConstants.StatusHeight);
+            this.right = new Rectangle(240 - LayoutConstants.SoftKeyWidth - LayoutConstants.Margin, LayoutConstants.StatusTop, LayoutConstants.SoftKeyWidth, LayoutConstants.StatusHeight);
             this.middle = new Rectangle(16, 4, 9 * 23, 9 * 23);
             this.bottom = new Rectangle(3, 217, 9 * 26, 26);
             this.pressedButton = -1;
@@ -309,10 +309,10 @@ namespace Sudoku
 
             // Status bar sits at y 247, 20 high; the left soft-key text is centred in a
             // 72-wide slot 10 from the edge, and shows in tan only while buttonPress is -1.
-            g.DrawString(txtLeft, font, (this.buttonPress == -1 ? brush : blackbrush), 10 + (72 - sizeText1.Width) / 2, 247 + (20 - sizeText1.Height) / 2);
+            g.DrawString(txtLeft, font, (this.buttonPress == -1 ? brush : blackbrush), LayoutConstants.Margin + (LayoutConstants.SoftKeyWidth - sizeText1.Width) / 2, LayoutConstants.StatusTop + (LayoutConstants.StatusHeight - sizeText1.Height) / 2);
             // Right slot mirrors the left: Width - 72 - 10, tan only while buttonPress is +1.
-            g.DrawString(txtRight, font, (this.buttonPress == +1 ? brush : blackbrush), this.Width - 72 - 10 + (72 - sizeText2.Width) / 2, 247 + (20 - sizeText2.Height) / 2);
-            g.DrawString(timerString, font, brush, this.Width / 2 - sizeText3.Width / 2, 247 + (20 - sizeText3.Height) / 2);
+            g.DrawString(txtRight, font, (this.buttonPress == +1 ? brush : blackbrush), this.Width - LayoutConstants.SoftKeyWidth - LayoutConstants.Margin + (LayoutConstants.SoftKeyWidth - sizeText2.Width) / 2, LayoutConstants.StatusTop + (LayoutConstants.StatusHeight - sizeText2.Height) / 2);
+            g.DrawString(timerString, font, brush, this.Width / 2 - sizeText3.Width / 2, LayoutConstants.StatusTop + (LayoutConstants.StatusHeight - sizeText3.Height) / 2);
 
             brush.Dispose();
             blackbrush.Dispose();

@@ -23,7 +23,7 @@ namespace Sudoku
 
         public GameStore()
         {
-            mistakes = 5;
+            mistakes = LayoutConstants.DefaultMistakes;
             savedTime = 0;
             // -1 means no row, column or cell is selected.
             selectedRow = -1;

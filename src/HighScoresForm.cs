@@ -39,8 +39,8 @@ namespace Sudoku
             this.backgroundBmp = AppResources.Image.ReadBmpFromResources("menu_background.png");
             this.txtLeft = new string[] { "Clear" };
             this.txtRight = "Close";
-            this.left = new Rectangle(10, 247, 72, 20);
-            this.right = new Rectangle(240 - 72 - 10, 247, 72, 20);
+            this.left = new Rectangle(LayoutConstants.Margin, LayoutConstants.StatusTop, LayoutConstants.SoftKeyWidth, LayoutConstants.StatusHeight);
+            this.right = new Rectangle(240 - LayoutConstants.SoftKeyWidth - LayoutConstants.Margin, LayoutConstants.StatusTop, LayoutConstants.SoftKeyWidth, LayoutConstants.StatusHeight);
         }
 
         protected override void Dispose(bool disposing)
@@ -121,8 +121,8 @@ namespace Sudoku
                 SizeF sizeText3 = g.MeasureString("00:00:00", font);
 
                 // Left text is tan only while buttonPress is -1, otherwise black.
-                g.DrawString(txtLeft[this.sscore], font, (this.buttonPress == -1 ? this.brush : blackbrush), 10 + (72 - sizeText1.Width) / 2, 247 + (20 - sizeText1.Height) / 2);
-                g.DrawString(txtRight, font, (this.buttonPress == +1 ? this.brush : blackbrush), this.Width - 72 - 10 + (72 - sizeText2.Width) / 2, 247 + (20 - sizeText2.Height) / 2);
+                g.DrawString(txtLeft[this.sscore], font, (this.buttonPress == -1 ? this.brush : blackbrush), LayoutConstants.Margin + (LayoutConstants.SoftKeyWidth - sizeText1.Width) / 2, LayoutConstants.StatusTop + (LayoutConstants.StatusHeight - sizeText1.Height) / 2);
+                g.DrawString(txtRight, font, (this.buttonPress == +1 ? this.brush : blackbrush), this.Width - LayoutConstants.SoftKeyWidth - LayoutConstants.Margin + (LayoutConstants.SoftKeyWidth - sizeText2.Width) / 2, LayoutConstants.StatusTop + (LayoutConstants.StatusHeight - sizeText2.Height) / 2);
 
                 g.DrawString(AppResources.Text["name"], font, brush, 5, 5);
                 // Time column is right-aligned using the width of "00:00:00", 5 pixels from the
@@ -134,7 +134,7 @@ namespace Sudoku
 
                 // Draws all 18 slots, 12 pixels apart from y 20, so the last row starts at 20 + 17
                 // * 12 = 224, just above the status bar at 247.
-                for (int i = 0; i < 18; i++)
+                for (int i = 0; i < LayoutConstants.ScoreSlots; i++)
                 {
                     g.DrawString(scores[sscore].getName(i), font, brush, 5, 20 + i * 12);
                     g.DrawString(scores[sscore].getTime(i), font, brush, Width - sizeText3.Width - 5, 20 + i * 12);

@@ -3,8 +3,8 @@ namespace Sudoku
     public class LayoutConstants
     {
         /// <summary>
-        /// Pixel layout values; StatusTop, ClockWidth and StatusHeight match the numbers hard-coded
-        /// in the screen paint code.
+        /// Pixel layout values; the screens' status bars use StatusTop, StatusHeight, SoftKeyWidth and
+        /// Margin.
         /// </summary>
         public const int BoardOffset = 45;
         public const byte PaddingSmall = 8;
@@ -12,7 +12,7 @@ namespace Sudoku
         public const int TitleHeight = 30;
         public const int Margin = 10;
         public const int StatusTop = 247;
-        public const int ClockWidth = 72;
+        public const int SoftKeyWidth = 72;
         public const int StatusHeight = 20;
         public const int InnerMargin = 10;
         public const int TextPadding = 10;
@@ -45,7 +45,7 @@ namespace Sudoku
 
 
         /// <summary>
-        /// Must agree with the 18 slots in ScoreTable and the 18 rows drawn on the score screen.
+        /// The slots of ScoreTable, one row each on the score screen.
         /// </summary>
         public const byte ScoreSlots = 18;
         public const byte ByteOne = 1;
@@ -54,7 +54,7 @@ namespace Sudoku
         public const byte MaxLevel = 2;
         
         /// <summary>
-        /// Same starting value GameStore gives mistakes.
+        /// The starting value GameStore gives mistakes.
         /// </summary>
         public const int DefaultMistakes = 5;
         public const int MaxStartingHints = 5;

@@ -11,8 +11,8 @@ namespace Sudoku
         public ScoreTable()
         {
             // 18 slots, matching the 18 rows the high-score screen draws.
-            names = new string[18];
-            times = new int[18];
+            names = new string[LayoutConstants.ScoreSlots];
+            times = new int[LayoutConstants.ScoreSlots];
         }
 
         /// <summary>
