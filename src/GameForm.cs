@@ -310,7 +310,7 @@ namespace Sudoku
             // Status bar sits at y 247, 20 high; the left soft-key text is centred in a
             // 72-wide slot 10 from the edge, and shows in tan only while buttonPress is -1.
             g.DrawString(txtLeft, font, (this.buttonPress == -1 ? brush : blackbrush), LayoutConstants.Margin + (LayoutConstants.SoftKeyWidth - sizeText1.Width) / 2, LayoutConstants.StatusTop + (LayoutConstants.StatusHeight - sizeText1.Height) / 2);
-            // Right slot mirrors the left: Width - 72 - 10, tan only while buttonPress is +1.
+            // Right slot mirrors the left, tan only while buttonPress is +1.
             g.DrawString(txtRight, font, (this.buttonPress == +1 ? brush : blackbrush), this.Width - LayoutConstants.SoftKeyWidth - LayoutConstants.Margin + (LayoutConstants.SoftKeyWidth - sizeText2.Width) / 2, LayoutConstants.StatusTop + (LayoutConstants.StatusHeight - sizeText2.Height) / 2);
             g.DrawString(timerString, font, brush, this.Width / 2 - sizeText3.Width / 2, LayoutConstants.StatusTop + (LayoutConstants.StatusHeight - sizeText3.Height) / 2);
 
